@@ -257,12 +257,7 @@ namespace UnityEngine {
 		public static void Frame () {
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
-			var fresh = Running<MonoBehaviour>().Where(s => !s.started).ToList();
-			foreach (var s in fresh) {
-				s.started = true;
-				Call(s, "Awake");
-			}
-			foreach (var s in fresh) Call(s, "Start");
+			StartNew();
 			Each("FixedUpdate");
 			Physics();
 			Each("Update");
@@ -272,6 +267,16 @@ namespace UnityEngine {
 			Flush();
 		}
 
+		// New scripts get Awake, all of them, then Start.
+		static void StartNew () {
+			var fresh = Running<MonoBehaviour>().Where(s => !s.started).ToList();
+			foreach (var s in fresh) {
+				s.started = true;
+				Call(s, "Awake");
+			}
+			foreach (var s in fresh) Call(s, "Start");
+		}
+
 		// A press at pixel x, y (origin bottom left) for one frame, which it runs.
 		public static void Tap (float x, float y) {
 			tap = new Vector2(x, y);
@@ -279,8 +284,9 @@ namespace UnityEngine {
 			Frame();
 		}
 
-		// The hit test, replaced by the object's name.
+		// The hit test, replaced by the object's name. Input reaches a scene once its scripts started.
 		public static void Click (string name) {
+			StartNew();
 			var o = scene.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
 			if (o == null) {
 				Console.WriteLine("no " + name);
