@@ -54,6 +54,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		}	
 	}
 	
+	// Releases this scene's interstitial, which a new one replaces at the next scene start.
+	void OnDestroy(){
+		if(interstitial != null){
+			interstitial.Destroy();
+		}
+	}
+	
     // Requests an interstitial ad.
     private void RequestInterstitial()
     {   

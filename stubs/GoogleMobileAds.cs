@@ -52,5 +52,10 @@ namespace GoogleMobileAds.Api {
 		public void Show () {
 			if (AdOpened != null) AdOpened(this, EventArgs.Empty);
 		}
+
+		public void Destroy () {
+			loaded = false;
+			Console.WriteLine("interstitial destroyed");
+		}
 	}
 }

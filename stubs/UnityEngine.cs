@@ -296,11 +296,12 @@ namespace UnityEngine {
 			Flush();
 		}
 
-		// Removes the destroyed objects, then swaps in the level that was asked for.
+		// Removes the destroyed objects, then swaps in the level that was asked for (OnDestroy for the old).
 		public static void Flush () {
 			scene.RemoveAll(destroyed.Contains);
 			destroyed.Clear();
 			if (level == null) return;
+			foreach (var s in scene.SelectMany(o => o.components.OfType<MonoBehaviour>())) if (s.started) Call(s, "OnDestroy");
 			scene.Clear();
 			Application.loadedLevelName = level;
 			level = null;

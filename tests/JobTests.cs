@@ -158,6 +158,7 @@ public class JobTests {
 		var output = Run(commands, RuntimePlatform.Android);
 		var events = Regex.Matches(output, "Interstitial(Loaded|Opened)").Select(m => m.Groups[1].Value[0]);
 		Assert.Equal("LOLLLO", string.Concat(events));
+		Assert.Equal(3, Regex.Matches(output, "interstitial destroyed").Count);
 		Assert.DoesNotContain("HandleInterstitial", Run(commands));
 	}
 
