@@ -4,11 +4,11 @@ public class GameController : MonoBehaviour {
 
 	public static bool GameOver;
 	public static int isSoundON;
-	float daedTimer;
+	float deadTimer;
 	
 	// Use this for initialization
 	void Start () {
-		daedTimer = 3f;
+		deadTimer = 3f;
 		isSoundON = PlayerPrefs.GetInt("isSoundON", isSoundON);
 		GameOver = false;
 	}
@@ -18,11 +18,11 @@ public class GameController : MonoBehaviour {
 		
 		if(Health.playerDead && !GameOver){
 			// Uses scaled time, so pausing (timeScale 0) stalls this 3 second countdown.
-			daedTimer -= Time.deltaTime;
+			deadTimer -= Time.deltaTime;
 		
 		}
 		
-		if(daedTimer <= 0){
+		if(deadTimer <= 0){
 			GameOver = true;
 		}
 	}
