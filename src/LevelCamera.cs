@@ -24,7 +24,7 @@ public class LevelCamera : MonoBehaviour {
 		
 		//show monster
 		if(isTimeToShowMonster){
-			ShowMoster();			
+			ShowMonster();			
 		}
 	}
 	
@@ -32,7 +32,7 @@ public class LevelCamera : MonoBehaviour {
 		transform.position = new Vector3(player.transform.position.x, player.transform.position.y, -10);
 	}
 	
-	void ShowMoster(){
+	void ShowMonster(){
 		monster.transform.position = new Vector3(transform.position.x, transform.position.y, 0);
 		monster.SetActive(true);
 		// Health sees this next frame and marks the player dead.
