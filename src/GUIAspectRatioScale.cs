@@ -14,7 +14,7 @@ public class GUIAspectRatioScale : MonoBehaviour {
 	}
 	
 	void SetScale () {
-		widthHeightRatio = ((float)Screen.width/(float)Screen.height);
+		widthHeightRatio = ((float)Screen.width/Screen.height);
 		// Y scale follows width/height: 1920x1080 gives a ratio of 1.78, so y = 0.178 with the
 		// default.
 		myTrans.localScale = new Vector3(scaleOnRatio1.x, widthHeightRatio * scaleOnRatio1.y, 1f );//set the scale
