@@ -23,7 +23,7 @@ public class Pause : MonoBehaviour {
 		// The rect below turns viewport position into pixels and reaches past the top-right, e.g.
 		// x 0.9, scale 0.1 on 1920 gives left 1632.
 		pauseTexture = GetComponent<GUITexture>();
-		//create a rect out of the pause icon to knnow when it was pressed
+		//create a rect out of the pause icon to know when it was pressed
 		pauseIconRect = new Rect(Screen.width*(transform.position.x - transform.localScale.x/2), Screen.height*(transform.position.y-transform.localScale.y), Screen.width, Screen.height);
 	}	
 	
